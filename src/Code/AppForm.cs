@@ -569,6 +569,9 @@ namespace Charger_IOT_Tools.page.Code
             BLE_Write_CMD(0x63, data, index, 0x0f);
             ota_start_datetime = DateTime.Now;
             packet_index = 0;
+            progress = 0;
+            OTA_Progress_Label.Text = "0%";
+            OTA_ProgressBar.Value = 0;
         }
 
         private void load_flash_bin(string file_name)

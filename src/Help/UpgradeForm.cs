@@ -24,7 +24,7 @@ namespace Charger_IOT_Tools.page.Help
 
         private void UpgradeForm_Load(object sender, EventArgs e)
         {
-            string release_ini = "https://updates.example/iot_tool/raw/master/Release.ini";
+            string release_ini = System.Configuration.ConfigurationManager.AppSettings["release_ini"];
             WebClient client = new WebClient();
             client.Encoding = Encoding.GetEncoding("UTF-8");
             client.DownloadStringAsync(new Uri(release_ini));
