@@ -270,7 +270,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
         /// <returns>返回转换后的格式字符串</returns>
         private string log_str_replace(string log_str , out int para_num)
         {
-            Regex regex = new Regex(@"%.{0,3}[xXdD]");
+            Regex regex = new Regex(@"%.{0,3}?[xXdD]");
             Match match = regex.Match(log_str);
             int i = 0;
             Console.WriteLine("log_str_replace");
@@ -326,7 +326,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                 FileStream fs_log = new FileStream(log_store_path + "\\" + save_log_file_name, FileMode.Create,FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs_log);
 
-                while (br.PeekChar() > -1)
+                while (br.BaseStream.Position < br.BaseStream.Length)
                 {
 
                     ushort tlvHead = br.ReadUInt16();
