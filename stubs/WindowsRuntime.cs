@@ -192,7 +192,7 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
         Indicate = 0x20,
     }
 
-    public enum GattCommunicationStatus { Success, Unreachable }
+    public enum GattCommunicationStatus { Success, Unreachable, ProtocolError }
 
     public enum GattWriteOption { WriteWithResponse, WriteWithoutResponse }
 
@@ -265,9 +265,14 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
             return new FinishedOperation<GattCommunicationStatus>(GattCommunicationStatus.Success);
         }
 
-        /// <summary>The charger takes the frame; its answer, if any, comes on the Notify characteristic.</summary>
+        /// <summary>The charger takes the frame, if this characteristic has the write option; its answer, if any, comes on the Notify characteristic.</summary>
         public IAsyncOperation<GattCommunicationStatus> WriteValueAsync(IBuffer value, GattWriteOption writeOption)
         {
+            GattCharacteristicProperties write = writeOption == GattWriteOption.WriteWithResponse ? GattCharacteristicProperties.Write : GattCharacteristicProperties.WriteWithoutResponse;
+            if ((CharacteristicProperties & write) == GattCharacteristicProperties.None)
+            {
+                return new FinishedOperation<GattCommunicationStatus>(GattCommunicationStatus.ProtocolError);
+            }
             byte[] answer = charger.Take(((ByteBuffer)value).Bytes);
             if (answer != null && answers != null && answers.notifying)
             {

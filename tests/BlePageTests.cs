@@ -41,10 +41,10 @@ namespace Charger_IOT_Tools.Tests
             Assert.True(WaitFor(() => Log.Contains("Notify 成功")));
         }
 
-        string Load(string method, string name_box)
+        string Load(string method, string name_box, byte[] content = null)
         {
             string bin = Path.Combine(Path.GetTempPath(), "charger_test.bin");
-            File.WriteAllBytes(bin, file);
+            File.WriteAllBytes(bin, content ?? file);
             Field<TextBox>(page, name_box).Text = bin;
             Call(page, method, bin);
             return bin;
@@ -64,7 +64,7 @@ namespace Charger_IOT_Tools.Tests
                 .Where(frame => ((frame[7] << 8) | frame[8]) == opcode).ToList();
         }
 
-        /// <summary>Each data packet carries its index in TLV A2 and 180 bytes of the file from TLV A3 on.</summary>
+        /// <summary>Each data packet carries its index in TLV A2 and 180 bytes of the file from TLV A3 on, zeros past its end.</summary>
         void AssertPackets(List<byte[]> packets, int count)
         {
             Assert.Equal(count, packets.Count);
@@ -75,13 +75,15 @@ namespace Charger_IOT_Tools.Tests
                 Assert.Equal(i, p[9 + 6] | (p[9 + 7] << 8));
                 int len = Math.Min(180, FILE_SIZE - i * 180);
                 Assert.Equal(file.Skip(i * 180).Take(len), p.Skip(21).Take(len));
+                Assert.All(p.Skip(21 + len).Take(180 - len), b => Assert.Equal(0, b));
             }
         }
 
         [Fact]
         public void Scan_lists_named_devices_in_range_and_follows_their_signal()
         {
-            Click("BLE_Scan_Btn");
+            Environment.SetEnvironmentVariable("BLE_STUB_DEVICES", "112233445566,-60,Charger_A;112233445566,-60,Charger_A;AABBCCDDEEFF,-70,");
+            Click("BLE_Scan_Btn");                                    // two adverts of one device before its lookup ends
             Assert.True(WaitFor(() => Devices.Items.Count == 1));
             WaitFor(() => false, 1500);                               // more adverts: still one row
             Assert.True(Devices.Items.Count == 1);
@@ -131,6 +133,7 @@ namespace Charger_IOT_Tools.Tests
         public void Mcu_ota_sends_the_file_in_packets_until_done()
         {
             Connect();
+            Load("load_ota_bin", "OTA_FileName_tBox", Enumerable.Repeat((byte)0xEE, FILE_SIZE + 200).ToArray());
             Load("load_ota_bin", "OTA_FileName_tBox");
             Assert.Contains("File Size : 4217 Byte, Packet Size : 256, Packet Number: 24, CRC32 :" + FILE_CRC32, Log);
 

@@ -29,8 +29,10 @@ namespace Charger_IOT_Tools.Tests
             MCU_Log_Form page = Open<MCU_Log_Form>("MCU_Log_ToolStripMenuItem");
 
             DataObject files = new DataObject(DataFormats.FileDrop, new[] { log });
+            Control.CheckForIllegalCrossThreadCalls = true;           // the analysis thread leaves the text box to the UI thread
             Call(page, "MCU_Log_Form_DragDrop", page, new DragEventArgs(files, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
             Assert.True(WaitFor(() => !Field<Thread>(page, "hunt_tread").IsAlive));
+            Control.CheckForIllegalCrossThreadCalls = false;
 
             string text = Field<TextBox>(page, "Hunt_tBox").Text;
             Assert.StartsWith("开始分析", text);
@@ -57,6 +59,9 @@ namespace Charger_IOT_Tools.Tests
         public void Binary_log_is_decoded_with_the_tag_table()
         {
             string csv = Path.GetTempFileName();
+            File.WriteAllLines(csv, new[] { "0x0001,Old table %d,1" });
+            MCU_Log_Form page = Open<MCU_Log_Form>("MCU_Log_ToolStripMenuItem");
+            Call(page, "read_csv", csv);                               // a second table takes the first one's place
             File.WriteAllLines(csv, new[] {
                 "0x0001,Boot reason %d,1",
                 "0x0002,Reg %02x=%04x,2",
@@ -74,8 +79,8 @@ namespace Charger_IOT_Tools.Tests
                 Record(w, 0x55CA, 0x0004, 5, 0);
                 Record(w, 0x55CA, 0x0005, 1, 2);
                 Record(w, 0x55CA, 0x0099, 0, 0);
+                w.Write(new byte[] { 0xCA, 0x55, 1, 2, 3 });              // a cut-off last record
             }
-            MCU_Log_Form page = Open<MCU_Log_Form>("MCU_Log_ToolStripMenuItem");
             Field<TextBox>(page, "CSV_file_tBox").Text = csv;
             Call(page, "read_csv", csv);
             Field<TextBox>(page, "Bin_File_textBox").Text = bin;

@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Reflection;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -40,6 +41,18 @@ namespace Charger_IOT_Tools.Tests
         {
             string ini = "Version=9.0.0.0\r\nDownloadLink=http://127.0.0.1/Charger_IOT_Tools.exe\r\n";
             Assert.Equal("发现新版本 !!!\r\n" + ini + "|更新", Check(ini));
+
+            FieldInfo running = typeof(ToolWare).GetField("Version");   // 1.0.10.0 is newer than 1.0.9.0
+            string version = ToolWare.Version;
+            running.SetValue(null, "1.0.9.0");
+            try
+            {
+                Assert.StartsWith("发现新版本", Check("Version=1.0.10.0\r\nDownloadLink=http://127.0.0.1/x.exe\r\n"));
+            }
+            finally
+            {
+                running.SetValue(null, version);
+            }
         }
 
         [Fact]

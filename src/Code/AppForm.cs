@@ -54,7 +54,7 @@ namespace Charger_IOT_Tools.page.Code
         int flash_data_size = 0;
 
 
-        static Queue CMD_Queue = new Queue();
+        static Queue CMD_Queue = Queue.Synchronized(new Queue());
 
         private void OnAdvertisementReceived(BluetoothLEAdvertisementWatcher watcher, BluetoothLEAdvertisementReceivedEventArgs eventArgs)
         {
@@ -80,7 +80,7 @@ namespace Charger_IOT_Tools.page.Code
                         {
                             Console.WriteLine("FromBluetoothAddressAsync Fail");
                         }
-                        else
+                        else if (!Device_Indexs.ContainsKey(address))
                         {
                             ListViewItem item = new ListViewItem();
                             item.Text = addr_str;
@@ -207,7 +207,7 @@ namespace Charger_IOT_Tools.page.Code
                 return -2;
             }
 
-            this.CurrentCharacteristicList[index].WriteValueAsync(CryptographicBuffer.CreateFromByteArray(data), GattWriteOption.WriteWithResponse);
+            this.CurrentCharacteristicList[index].WriteValueAsync(CryptographicBuffer.CreateFromByteArray(data), GattWriteOption.WriteWithoutResponse);
             return 0;
         }
 
@@ -243,7 +243,8 @@ namespace Charger_IOT_Tools.page.Code
             {
                 Rectangle rect = e.Bounds;
                 rect.Width = rect.Width + 10;
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 122, 204)), rect);
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(0, 122, 204)))
+                    e.Graphics.FillRectangle(brush, rect);
                 Font font = e.Node.NodeFont;
                 if (font == null) font = ((TreeView)sender).Font;
                 e.Graphics.DrawString(e.Node.Text, font, Brushes.White, Rectangle.Inflate(rect, 2, 0));
@@ -367,7 +368,7 @@ namespace Charger_IOT_Tools.page.Code
             {
                 byte[] data = (byte[])CMD_Queue.Dequeue();
                 int data_len = data.Length;
-                if (data_len < 8) continue;
+                if (data_len < 10) continue;
 
 
                 int index;
@@ -448,7 +449,7 @@ namespace Charger_IOT_Tools.page.Code
 
         private void load_ota_bin(string file_name)
         {
-            FileStream fileStream = new FileStream(file_name, FileMode.Open);
+            FileStream fileStream = new FileStream(file_name, FileMode.Open, FileAccess.Read);
             BinaryReader binaryReader = new BinaryReader(fileStream);
             byte[] bin = binaryReader.ReadBytes(OTA_BIN_MAX_SIZE);
             binaryReader.Close();
@@ -510,7 +511,8 @@ namespace Charger_IOT_Tools.page.Code
                 data[index++] = 0xB5;
                 data[index++] = 0;
                 data[index++] = 4;
-                Buffer.BlockCopy(ota_bin_data, packet_index * PACKET_SIZE, data, index, PACKET_SIZE);
+                Array.Clear(data, index, PACKET_SIZE);
+                Buffer.BlockCopy(ota_bin_data, packet_index * PACKET_SIZE, data, index, Math.Min(ota_data_size - packet_index * PACKET_SIZE, PACKET_SIZE));
                 index += PACKET_SIZE;
                 packet_index++;
 
@@ -576,7 +578,7 @@ namespace Charger_IOT_Tools.page.Code
 
         private void load_flash_bin(string file_name)
         {
-            FileStream fileStream = new FileStream(file_name, FileMode.Open);
+            FileStream fileStream = new FileStream(file_name, FileMode.Open, FileAccess.Read);
             BinaryReader binaryReader = new BinaryReader(fileStream);
             byte[] bin = binaryReader.ReadBytes(FLASH_BIN_MAX_SIZE);
             binaryReader.Close();
@@ -640,6 +642,7 @@ namespace Charger_IOT_Tools.page.Code
 
                 wr_bytes = Math.Min(flash_data_size - packet_index * PACKET_SIZE, PACKET_SIZE);
 
+                Array.Clear(data, index, PACKET_SIZE);
                 Buffer.BlockCopy(flash_bin_data, packet_index * PACKET_SIZE, data, index, wr_bytes);
                 //这个位置ON SEMI 没有按包大小填充 数据长度，但是按照最大长度启动接收的，如果不传180字节会超过512.
                 index += PACKET_SIZE;

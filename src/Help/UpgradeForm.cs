@@ -52,7 +52,7 @@ namespace Charger_IOT_Tools.page.Help
 
                     if (line.Contains("="))
                     {
-                        string[] strArray = line.Split('=');
+                        string[] strArray = line.Split(new char[] { '=' }, 2);
                         string tag = strArray[0].Trim();
                         string contet = strArray[1].Trim();
                         dict[tag] = contet;
@@ -65,7 +65,7 @@ namespace Charger_IOT_Tools.page.Help
                 Description_richTextBox.Text =("获取更新信息失败");
 
             }
-            else if (dict["Version"].CompareTo(ToolWare.Version) <= 0)
+            else if (new Version(dict["Version"]).CompareTo(new Version(ToolWare.Version)) <= 0)
             {
                 Description_richTextBox.Text = ("当前已是最新版本！！！");
             }
@@ -92,6 +92,7 @@ namespace Charger_IOT_Tools.page.Help
         /// <param name="e"></param>
         private void Upgrade_Btn_Click(object sender, EventArgs e)
         {
+            Upgrade_Btn.Enabled = false;
             if (File.Exists(new_exe_file))
                 File.Delete(new_exe_file);
             WebClient client = new WebClient();
@@ -112,14 +113,25 @@ namespace Charger_IOT_Tools.page.Help
             if (e.Error != null || e.Cancelled)
             {
                 Description_richTextBox.Text += "\r\n 下载失败!!";
+                Upgrade_Btn.Enabled = true;
                 return;
             }
 
-            if (File.Exists(old_exe_file + ".delete"))
-                File.Delete(old_exe_file + ".delete");
+            try
+            {
+                if (File.Exists(old_exe_file + ".delete"))
+                    File.Delete(old_exe_file + ".delete");
 
-            File.Move(old_exe_file, old_exe_file + ".delete");
-            File.Move(new_exe_file, old_exe_file);
+                File.Move(old_exe_file, old_exe_file + ".delete");
+                File.Move(new_exe_file, old_exe_file);
+            }
+            catch (Exception ex)
+            {
+                if (!File.Exists(old_exe_file)) File.Move(old_exe_file + ".delete", old_exe_file); //换回原来的程序
+                Description_richTextBox.Text += "\r\n 更新失败!! " + ex.Message;
+                Upgrade_Btn.Enabled = true;
+                return;
+            }
             MessageBox.Show("更新成功,请点击确认重启该软件 ... ...","提示");
             Application.Restart();
 

@@ -55,7 +55,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
         /// <param name="e"></param>
         private void MCU_Log_Form_DragDrop(object sender, DragEventArgs e)
         {
-         
+            if (hunt_tread != null && hunt_tread.IsAlive) return; //上一个日志还在分析
             filename = ((Array)e.Data.GetData(DataFormats.FileDrop)).GetValue(0).ToString();
 
             hunt_tread = new Thread(new ThreadStart(MCU_log_Hunt));
@@ -76,10 +76,10 @@ namespace Charger_IOT_Tools.page.Log_Hunt
              last_ota_upload_time = 0;
              wifi_time = 0 ;
             
-            Hunt_tBox.Clear();
+            Hunt_tBox.Invoke(new Action(Hunt_tBox.Clear));
             StreamReader sr = new StreamReader(filename , Encoding.UTF8);  
             string line ;
-            Hunt_tBox.AppendText("开始分析 ... ... \r\n");
+            Hunt_tBox_AppendText("开始分析 ... ... \r\n");
             while ((line = sr.ReadLine()) != null)
             {
                 if(line.Contains("recv opcode = a") )
@@ -88,7 +88,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                     {
                         ota_status = 1;
                         download_state = 0 ;
-                        Hunt_tBox.AppendText("\r\n" + line.Substring(0, 21) + " 第 " + ota_count.ToString() + " 次 OTA 开始 ... \r\n");
+                        Hunt_tBox_AppendText("\r\n" + line.Substring(0, 21) + " 第 " + ota_count.ToString() + " 次 OTA 开始 ... \r\n");
                     }
                     
 
@@ -97,12 +97,12 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                 {
                     if(download_state == 0 )
                     {
-                        Hunt_tBox.AppendText(line.Substring(0, 21) + " 开始下载"); 
+                        Hunt_tBox_AppendText(line.Substring(0, 21) + " 开始下载"); 
                         download_state = 1;
                     }
                     else if(line.Contains("a2 01 64"))
                     {
-                        Hunt_tBox.AppendText(line.Substring(0, 21) + " 下载完成");
+                        Hunt_tBox_AppendText(line.Substring(0, 21) + " 下载完成");
                         download_state = 0;
                     }
                     else
@@ -110,11 +110,11 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                     
                      
                      if( line.Contains("a1 01 00"))
-                        Hunt_tBox.AppendText("模组固件\r\n");
+                        Hunt_tBox_AppendText("模组固件\r\n");
                      else if( line.Contains("a1 01 01"))
-                        Hunt_tBox.AppendText("MCU固件\r\n");
+                        Hunt_tBox_AppendText("MCU固件\r\n");
                      else  
-                        Hunt_tBox.AppendText("未知固件\r\n");
+                        Hunt_tBox_AppendText("未知固件\r\n");
                 }
                 else if(line.Contains("command = 0x306"))
                 {
@@ -127,7 +127,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                     last_download_time = 0 ;
                     ota_type = 0;
                     last_ota_upload_time = 0;
-                    Hunt_tBox.AppendText(line.Substring(0, 21) + " OTA 完成\r\n\r\n");
+                    Hunt_tBox_AppendText(line.Substring(0, 21) + " OTA 完成\r\n\r\n");
                     
                 }
                 else if(line.Contains("Error : OTA Time Out, Reboot WiFi Module"))
@@ -138,11 +138,11 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                     last_download_time = 0 ;
                     ota_type = 0;
                     last_ota_upload_time = 0;
-                    Hunt_tBox.AppendText(line.Substring(0, 21) + " OTA 超时 ！！！！！！！！！！！！\r\n");
+                    Hunt_tBox_AppendText(line.Substring(0, 21) + " OTA 超时 ！！！！！！！！！！！！\r\n");
                 }
                 else if(line.Contains("recv opcode = 20a"))
                 {
-                    Hunt_tBox.AppendText(line.Substring(0, 21) + " 蓝牙配网成功\r\n");
+                    Hunt_tBox_AppendText(line.Substring(0, 21) + " 蓝牙配网成功\r\n");
                 }
                 else if(line.Contains("cmd : 0006"))
                 {
@@ -150,35 +150,35 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                     if(line.Contains("a1 01 01"))
                     {   
                         wifi_time ++;
-                        Hunt_tBox.AppendText(line.Substring(0, 21) + " WiFi 配网成功~~~~~\r\n");
+                        Hunt_tBox_AppendText(line.Substring(0, 21) + " WiFi 配网成功~~~~~\r\n");
                     }
                     else
-                        Hunt_tBox.AppendText(line.Substring(0, 21) + " 删除设备\r\n");
+                        Hunt_tBox_AppendText(line.Substring(0, 21) + " 删除设备\r\n");
                    
                 }
                 else if(line.Contains("recv mcu module cmd : 0004"))
                 {
                     if( line.Contains("a1 01 01"))
-                        Hunt_tBox.AppendText(line.Substring(0, 21) + " 蓝牙已连接，");
+                        Hunt_tBox_AppendText(line.Substring(0, 21) + " 蓝牙已连接，");
                     else
-                        Hunt_tBox.AppendText(line.Substring(0, 21) + " 蓝牙连接断开，");
+                        Hunt_tBox_AppendText(line.Substring(0, 21) + " 蓝牙连接断开，");
                     
                     if( line.Contains("a2 01 01"))
-                        Hunt_tBox.AppendText( "WiFi已连接\r\n");
+                        Hunt_tBox_AppendText( "WiFi已连接\r\n");
                     else
-                        Hunt_tBox.AppendText("WiFi连接断开\r\n");
+                        Hunt_tBox_AppendText("WiFi连接断开\r\n");
                 }
                 else if(line.Contains("module cmd : 0027"))
                 {
                     
                     if(line.Contains("a1 01 00"))
                     {
-                        Hunt_tBox.AppendText(line.Substring(0, 21) + " 模组重启\r\n");
+                        Hunt_tBox_AppendText(line.Substring(0, 21) + " 模组重启\r\n");
                     }
                 }
                 else if(line.Contains("Protocol Build Time Dec"))
                 {
-                    Hunt_tBox.AppendText("\r\n" +  line.Substring(0, 21) + " MCU重启\r\n");
+                    Hunt_tBox_AppendText("\r\n" +  line.Substring(0, 21) + " MCU重启\r\n");
                     ota_status = 0;
                     download_state = 0 ;
                     last_download_time = 0 ;
@@ -189,9 +189,18 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                 }
                 
             }
-            Hunt_tBox.AppendText("分析完成 ... ... \r\n");
+            Hunt_tBox_AppendText("分析完成 ... ... \r\n");
             
             sr.Close();
+        }
+        /// <summary>
+        /// 分析线程把结果交给界面线程追加到文本框
+        /// </summary>
+        /// <param name="text"></param>
+        private void Hunt_tBox_AppendText(string text)
+        {
+            if (!Hunt_tBox.IsDisposed)
+                Hunt_tBox.Invoke(new Action(() => Hunt_tBox.AppendText(text)));
         }
         /// <summary>
         /// 从CSV文件读取日志二进制文件解析字符串
@@ -202,6 +211,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
         {
 
 
+             csv_data.Clear();
              try
             {
 	            using (StreamReader sr = new StreamReader(file_name, Encoding.UTF8))
@@ -271,6 +281,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
         private string log_str_replace(string log_str , out int para_num)
         {
             Regex regex = new Regex(@"%.{0,3}?[xXdD]");
+            log_str = log_str.Replace("{", "{{").Replace("}", "}}"); //日志里的花括号按原样输出
             Match match = regex.Match(log_str);
             int i = 0;
             Console.WriteLine("log_str_replace");
@@ -311,7 +322,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
         /// <param name="e"></param>
         private void Bin2Txt_Btn_Click(object sender, EventArgs e)
         {
-            using (FileStream fs = new FileStream(Bin_File_textBox.Text, FileMode.Open))
+            using (FileStream fs = new FileStream(Bin_File_textBox.Text, FileMode.Open, FileAccess.Read))
             using (BinaryReader br = new BinaryReader(fs))
             {
                 
@@ -326,7 +337,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                 FileStream fs_log = new FileStream(log_store_path + "\\" + save_log_file_name, FileMode.Create,FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs_log);
 
-                while (br.BaseStream.Position < br.BaseStream.Length)
+                while (br.BaseStream.Length - br.BaseStream.Position >= 16) //每条日志16字节, 不足一条的结尾不解析
                 {
 
                     ushort tlvHead = br.ReadUInt16();
@@ -350,7 +361,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                         {
                             int para_num = Int32.Parse(strArray[2]);
                             log_str += log_str_replace(strArray[1], out para_num);
-                            if (para_num == 1)
+                            if (para_num <= 1)
                                 log_str = string.Format(log_str, argc_1);
 
                             if (para_num >= 2)
