@@ -281,7 +281,7 @@ namespace Charger_IOT_Tools.page.Log_Hunt
         private string log_str_replace(string log_str , out int para_num)
         {
             Regex regex = new Regex(@"%.{0,3}?[xXdD]");
-            log_str = log_str.Replace("{", "{{").Replace("}", "}}"); //日志里的花括号按原样输出
+            log_str = log_str.Replace('{', '\u0001').Replace('}', '\u0002'); //日志里的花括号格式化后再换回
             Match match = regex.Match(log_str);
             int i = 0;
             Console.WriteLine("log_str_replace");
@@ -361,11 +361,12 @@ namespace Charger_IOT_Tools.page.Log_Hunt
                         {
                             int para_num = Int32.Parse(strArray[2]);
                             log_str += log_str_replace(strArray[1], out para_num);
-                            if (para_num <= 1)
+                            if (para_num == 1)
                                 log_str = string.Format(log_str, argc_1);
 
                             if (para_num >= 2)
                                 log_str = string.Format(log_str, argc_1, argc_2);
+                            log_str = log_str.Replace('\u0001', '{').Replace('\u0002', '}');
 
                             sw.WriteLine(log_str);
                             decode_log_num++;
