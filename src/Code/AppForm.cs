@@ -516,7 +516,7 @@ namespace Charger_IOT_Tools.page.Code
                 index += PACKET_SIZE;
                 packet_index++;
 
-                int tmp_pro = packet_index * 100 / (int)ota_packet_count;
+                int tmp_pro = packet_index * 100 / ota_packet_count;
                 if (tmp_pro > progress)
                 {
                     OTA_Progress_Label.Text = tmp_pro + "%";
@@ -648,7 +648,7 @@ namespace Charger_IOT_Tools.page.Code
                 index += PACKET_SIZE;
                 packet_index++;
 
-                int tmp_pro = packet_index * 100 / (int)flash_packet_count;
+                int tmp_pro = packet_index * 100 / flash_packet_count;
                 if (tmp_pro > progress)
                 {
                     Flash_Progress_Label.Text = tmp_pro + "%";
