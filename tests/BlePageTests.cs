@@ -193,14 +193,14 @@ namespace Charger_IOT_Tools.Tests
         }
 
         [Fact]
-        public void Answers_shorter_than_8_bytes_are_skipped_and_a_flash_state_is_logged()
+        public void Answers_shorter_than_10_bytes_are_skipped_and_a_flash_state_is_logged()
         {
             Connect();
             ManualTimers();
             Load("load_flash_bin", "Flash_FileName_tBox");
             Queue answers = Field<Queue>(page, "CMD_Queue");
 
-            answers.Enqueue(new byte[] { 0xFF, 0x09, 0x07, 0x00, 0x03, 0x01, 0x0F });
+            answers.Enqueue(new byte[] { 0xFF, 0x09, 0x09, 0x00, 0x03, 0x01, 0x0F, 0x08, 0xF1 });   // an answer with no state byte
             Call(page, "CMD_Timer_Tick", null, EventArgs.Empty);
             Assert.Empty(Sent(0xF1));
 
